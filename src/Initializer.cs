@@ -4,7 +4,7 @@ using UnityEngine;
 /// Startup object: picks the UI language, keeps the screen awake, then loads the start menu one
 /// second later. The static fields carry menu state across scene loads.
 /// </summary>
-public class Initializer : MonoBehaviour
+public partial class Initializer : MonoBehaviour
 {
     public static int ads_counter;
     public static bool sound_on = true;
@@ -32,6 +32,9 @@ public class Initializer : MonoBehaviour
     }
     private void Start()
     {
+        Application.targetFrameRate = 120;
+        // Unity's download cache is emptied each time this component starts.
+        Caching.ClearCache();
         // All PlayerPrefs are wiped before LoadUnlock reads them, so every HasKey below is false
         // and every unlock flag starts false on each launch.
         PlayerPrefs.DeleteAll();

@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using UnityEngine.Assertions;
 using Object = System.Object;
 using Debug = UnityEngine.Debug;
 /**
@@ -12,7 +11,7 @@ using Debug = UnityEngine.Debug;
  * To use it, simply call function like GetTextValue()
  */ 
 
-public class Localizator : MonoBehaviour
+public partial class Localizator : MonoBehaviour
 {
     #region CONSTANTS
 
@@ -36,7 +35,7 @@ public class Localizator : MonoBehaviour
 
     void Awake()
     {
-        language = Initializer.language;
+        language = activeLanguage;
 
         LoadLocalizedText();
     }
@@ -63,8 +62,8 @@ public class Localizator : MonoBehaviour
         {
             localizedText.Add(generalSpreadSheet[i], new Dictionary<Language, string>()
             {
-                { Language.ENG, generalSpreadSheet[i + 1] },
-                { Language.RUS, generalSpreadSheet[i + 2] }
+                { Language.EN, generalSpreadSheet[i + 1] },
+                { Language.RU, generalSpreadSheet[i + 2] }
             });
         }
         LogSuccessLoaded(localizedText.Count);
@@ -74,17 +73,5 @@ public class Localizator : MonoBehaviour
     {
         Debug.Log("Success loaded");
         Debug.Log($"Text size: {textSize}");
-    }
-
-    /// <summary>
-    /// Unknown keys return an empty string. It throws if called before any Awake has built the
-    /// table. It uses the language copied in Awake.
-    /// </summary>
-    public static string GetTextValue(string key)
-    {
-        if (localizedText.ContainsKey(key))
-            return localizedText[key][language];
-
-        return "";
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// Holds the text and sprite tables for each language; lookups use activeLanguage at call time.
 /// </summary>
-public static class Localizator
+public partial class Localizator
 {
 	public static Language activeLanguage;
 
@@ -20,6 +20,9 @@ public static class Localizator
     /// </summary>
     public static string GetTextValue(string key)
 	{
+		// Spreadsheet rows loaded by Awake answer first; other keys come from the built-in tables.
+		if (localizedText != null && localizedText.ContainsKey(key))
+			return localizedText[key][language];
 		string value = string.Empty;
 		try
 		{

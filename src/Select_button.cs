@@ -31,8 +31,8 @@ public interface INorvaRixAdsListenerIcon
 
 public enum Language
 {
-    ENG,
-    RUS
+    EN,
+    RU
 }
 /// <summary>
 /// Each pick sets its own Initializer.choose_object flag, clears the others, shrinks its tile to

@@ -1,0 +1,54 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the app afresh on the engine stand-in: saved prefs in a temporary file, the
+/// game's statics as at a first launch, the printed log captured.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly StringWriter log = new StringWriter();
+    readonly TextWriter console = Console.Out;
+    readonly CultureInfo culture = CultureInfo.CurrentUICulture;
+
+    protected GameTest()
+    {
+        PlayerPrefs.path = Path.GetTempFileName();
+        File.Delete(PlayerPrefs.path);
+        Advertisement.SetReadyForTest(null);
+        Initializer.unlock_color_2 = Initializer.unlock_color_3 = Initializer.unlock_color_4 = Initializer.unlock_color_5 = false;
+        Initializer.unlock_volume = Initializer.rate_on = false;
+        Initializer.first_time_bar = Initializer.look_volume = true;
+        Localizator.localizedText = null;
+        CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+        Console.SetOut(log);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        CultureInfo.CurrentUICulture = culture;
+        File.Delete(PlayerPrefs.path);
+    }
+
+    /// <summary>Launches the app and waits the logo second out: the start screen is up.</summary>
+    protected void Launch()
+    {
+        Host.Boot();
+        Host.Wait(1);
+    }
+
+    protected static T Script<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+
+    protected static Text Label(string key) =>
+        System.Array.Find(UnityEngine.Object.FindObjectsOfType<LocalizedText>(), l => l.key == key).GetComponent<Text>();
+
+    protected static T On<T>(string name) => GameObject.Find(name).GetComponent<T>();
+}
