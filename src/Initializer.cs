@@ -35,9 +35,6 @@ public partial class Initializer : MonoBehaviour
         Application.targetFrameRate = 120;
         // Unity's download cache is emptied each time this component starts.
         Caching.ClearCache();
-        // All PlayerPrefs are wiped before LoadUnlock reads them, so every HasKey below is false
-        // and every unlock flag starts false on each launch.
-        PlayerPrefs.DeleteAll();
         LoadUnlock();
         // Invoke matches the method by its string name, so renaming wait breaks the scene switch
         // silently.

@@ -22,9 +22,9 @@ private AudioSource[] click;
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Escape first closes a rating dialog and only quits when none is shown.
-            if (fon_rate.activeSelf)
+            if (GameObject.Find("fon_rate(Clone)"))
             {
-                fon_rate.SetActive(false);
+                Destroy(GameObject.Find("fon_rate(Clone)"));
             }
             else
             {

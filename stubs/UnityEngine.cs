@@ -295,7 +295,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) => Values().TryGetValue(key, out var value) && int.TryParse(value, out var number) ? number : defaultValue;
         public static void SetString(string key, string value) { Values()[key] = value; Save(); }
         public static void SetInt(string key, int value) => SetString(key, value.ToString(CultureInfo.InvariantCulture));
-        public static void DeleteAll() { Values().Clear(); Save(); }
     }
 
     public class Animator : Behaviour

@@ -24,7 +24,9 @@ public abstract class GameTest : IDisposable
         File.Delete(PlayerPrefs.path);
         Advertisement.SetReadyForTest(null);
         Initializer.unlock_color_2 = Initializer.unlock_color_3 = Initializer.unlock_color_4 = Initializer.unlock_color_5 = false;
-        Initializer.unlock_volume = Initializer.rate_on = false;
+        Initializer.unlock_volume = Initializer.rate_on = Initializer.unlock_object_2 = Initializer.unlock_object_5 = false;
+        Initializer.choose_object_1 = Initializer.choose_object_2 = Initializer.choose_object_3 = Initializer.choose_object_4 = Initializer.choose_object_5 = false;
+        NatCamU.Core.NatCam.Camera.TorchMode = NatCamU.Core.Switch.Off;
         Initializer.first_time_bar = Initializer.look_volume = true;
         Localizator.localizedText = null;
         CultureInfo.CurrentUICulture = new CultureInfo("en-US");
@@ -43,6 +45,14 @@ public abstract class GameTest : IDisposable
     {
         Host.Boot();
         Host.Wait(1);
+    }
+
+    /// <summary>Taps through the menus to the given screen, as a player would.</summary>
+    protected void Open(string scene)
+    {
+        Launch();
+        Script<ADS>().Show(scene);
+        Host.Frame();
     }
 
     protected static T Script<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
