@@ -18,10 +18,7 @@ namespace UnityEngine
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
     }
 
-    public struct Rect
-    {
-        public float x, y, width, height;
-    }
+    public struct Rect { }
 
     public class Object
     {
@@ -68,9 +65,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
 
-        /// <summary>A new object goes into the loaded scene; Host.Prefab makes one outside it.</summary>
-        public GameObject(string name) : this(name, true) { }
-
+        /// <summary>An object in the loaded scene, or, with inScene false, a prefab or a part of one.</summary>
         internal GameObject(string name, bool inScene)
         {
             this.name = name;
@@ -81,7 +76,6 @@ namespace UnityEngine
         public bool activeSelf => activeSelf_;
         public bool activeInHierarchy => activeSelf_ && (parent == null || parent.activeInHierarchy);
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
 
         public void SetActive(bool value)
         {

@@ -5,6 +5,13 @@ using Xunit;
 
 public class StartScreenTests : GameTest
 {
+    void OpenRatingDialog()
+    {
+        Launch();
+        Script<Main_button_1>().rate();
+        Host.Frame();
+    }
+
     [Fact]
     public void StartMutesTheBackgroundAndOpensTheSelectionScreen()
     {
@@ -79,9 +86,7 @@ public class StartScreenTests : GameTest
     [Fact]
     public void LowStarsShowTheFeedbackForm()
     {
-        Launch();
-        Script<Main_button_1>().rate();
-        Host.Frame();
+        OpenRatingDialog();
         Script<rate_script>().star_3();
         Assert.True(On<Image>("window_rate_2").enabled);
         Assert.True(On<Text>("text_intro").enabled);
@@ -97,9 +102,7 @@ public class StartScreenTests : GameTest
     public void SendThanksAndClosesTheDialogASecondLater(string culture, string toast)
     {
         CultureInfo.CurrentUICulture = new CultureInfo(culture);
-        Launch();
-        Script<Main_button_1>().rate();
-        Host.Frame();
+        OpenRatingDialog();
         Script<rate_script>().star_1();
         Script<rate_script>().send();
         Assert.True(Script<rate_script>().Send_audio.isPlaying);
@@ -113,9 +116,7 @@ public class StartScreenTests : GameTest
     [Fact]
     public void HighStarsOpenThisAppsStorePage()
     {
-        Launch();
-        Script<Main_button_1>().rate();
-        Host.Frame();
+        OpenRatingDialog();
         Script<rate_script>().star_45();
         Host.Frame();
         Assert.Equal(0, PlayerPrefs.GetInt("rate_on", 1));
@@ -126,9 +127,7 @@ public class StartScreenTests : GameTest
     [Fact]
     public void CancelClosesTheDialogForGood()
     {
-        Launch();
-        Script<Main_button_1>().rate();
-        Host.Frame();
+        OpenRatingDialog();
         Script<rate_script>().cancel();
         Host.Frame();
         Assert.Equal(0, PlayerPrefs.GetInt("rate_on", 1));
