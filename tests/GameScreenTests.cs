@@ -224,11 +224,9 @@ public class GameScreenTests : GameTest
         Buttons.on_off_bar();
         Assert.True(On<Animator>("bar").GetBool("access"));
         Buttons.color_2();
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(Buttons.ADV.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.NotNull(Script<Select_button_1>());
     }
 }

@@ -55,6 +55,13 @@ public abstract class GameTest : IDisposable
         Host.Frame();
     }
 
+    /// <summary>The back key, seen by the scripts in the next frame.</summary>
+    protected static void PressEscape()
+    {
+        Host.Press(KeyCode.Escape);
+        Host.Frame();
+    }
+
     protected static T Script<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     protected static Text Label(string key) =>

@@ -104,11 +104,9 @@ public class SelectionScreenTests : GameTest
         Buttons.No();
         Assert.False(Buttons.ADV.activeSelf);
         Buttons.object_5();
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(Buttons.ADV.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.NotNull(GameObject.Find("StartScreenCanvas"));
     }
 

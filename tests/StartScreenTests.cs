@@ -60,12 +60,10 @@ public class StartScreenTests : GameTest
     {
         Launch();
         Script<Main_button_1>().rate();
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.Null(GameObject.Find("fon_rate(Clone)"));
         Assert.False(Host.quit);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.True(Host.quit);
     }
 
