@@ -58,7 +58,7 @@ static void Set(string argument)
     else target.GetComponent<Scrollbar>().value = value;
 }
 
-// Prints what NAME shows: its text, its image and sprite, its scale.
+// Prints what NAME shows: its text, its image and sprite, its canvas scale factor, its scale.
 static void Show(string name)
 {
     var target = Find(name);
@@ -66,6 +66,7 @@ static void Show(string name)
     if (target.GetComponent<Text>() is Text text) shown += $" text \"{text.text}\"{(text.enabled ? "" : " (hidden)")}";
     if (target.GetComponent<Image>() is Image image) shown += $" image {(image.enabled ? "on" : "off")}, sprite {(image.sprite ? image.sprite.name : "none")}";
     if (target.GetComponent<Slider>() is Slider slider) shown += $" value {slider.value}";
+    if (target.GetComponent<CanvasScaler>() is CanvasScaler scaler) shown += $" scale factor {scaler.scaleFactor}";
     shown += $" scale {target.transform.localScale}";
     Console.WriteLine(shown);
 }

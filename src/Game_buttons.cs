@@ -488,7 +488,7 @@ public class Game_buttons : MonoBehaviour
         else if (!access_shok && min_W > 0)
         {
             Handheld.Vibrate();
-            min_W -= 250;
+            min_W = min_W > 250 ? min_W - 250 : 0;
             GameObject.Find("Text_indicate").GetComponent<Text>().text = min_W.ToString() + " W";
             GameObject.Find("BackGround_2").GetComponent<Image>().enabled = false;
         }

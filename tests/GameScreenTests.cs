@@ -99,6 +99,16 @@ public class GameScreenTests : GameTest
         Host.Wait(0.2f);
         Assert.Equal("0 W", Readout);
         Assert.Equal(Switch.Off, Torch);
+
+        // A short hold released between two multiples of 250 stops at 0 W, never below.
+        Buttons.on_off_shoker_push_down();
+        Host.Wait(0.06f);
+        Assert.Equal("300 W", Readout);
+        Buttons.on_off_shoker_push_up();
+        Host.Frame();
+        Assert.Equal("50 W", Readout);
+        Host.Frame();
+        Assert.Equal("0 W", Readout);
     }
 
     [Fact]

@@ -68,31 +68,39 @@ public class SelectionScreenTests : GameTest
         Assert.False(Initializer.unlock_object_5);
     }
 
+    // Taps item 2 or 5 and reads its flag, so one test covers both unlock branches.
+    static void Tap(int item) => typeof(Select_button_1).GetMethod("object_" + item).Invoke(Buttons, null);
+    static bool Unlocked(int item) => (bool)typeof(Initializer).GetField("unlock_object_" + item).GetValue(null);
+
     [Theory]
-    [InlineData(ShowResult.Finished)]
-    [InlineData(ShowResult.Skipped)]
-    public void WatchedVideoUnlocksTheItem(ShowResult result)
+    [InlineData(2, ShowResult.Finished)]
+    [InlineData(2, ShowResult.Skipped)]
+    [InlineData(5, ShowResult.Finished)]
+    [InlineData(5, ShowResult.Skipped)]
+    public void WatchedVideoUnlocksTheItem(int item, ShowResult result)
     {
         Open("Selection_Screen");
-        Buttons.object_2();
+        Tap(item);
         Advertisement.SetReadyForTest(result);
         Buttons.Yes();
-        Assert.True(Initializer.unlock_object_2);
-        Assert.Equal("True", PlayerPrefs.GetString("unlock_object_2"));
-        Assert.False(On<Image>("lock_2").enabled);
+        Assert.True(Unlocked(item));
+        Assert.Equal("True", PlayerPrefs.GetString("unlock_object_" + item));
+        Assert.False(On<Image>("lock_" + item).enabled);
         Assert.False(Buttons.ADV.activeSelf);
-        Assert.False(Initializer.unlock_object_5);
+        Assert.False(Unlocked(7 - item));
     }
 
-    [Fact]
-    public void FailedVideoChangesNothing()
+    [Theory]
+    [InlineData(2)]
+    [InlineData(5)]
+    public void FailedVideoChangesNothing(int item)
     {
         Open("Selection_Screen");
-        Buttons.object_5();
+        Tap(item);
         Advertisement.SetReadyForTest(ShowResult.Failed);
         Buttons.Yes();
-        Assert.False(Initializer.unlock_object_5);
-        Assert.Equal("False", PlayerPrefs.GetString("unlock_object_5"));
+        Assert.False(Unlocked(item));
+        Assert.Equal("False", PlayerPrefs.GetString("unlock_object_" + item));
         Assert.True(Buttons.ADV.activeSelf);
     }
 
