@@ -8,7 +8,7 @@ using ScaleMode = NatCamU.Core.ScaleMode;
 
 /// <summary>
 /// These statics survive scene loads but not an app restart. Unlocks are brought back from
-/// PlayerPrefs by ADS.ItCheckRes.
+/// PlayerPrefs by LoadUnlock when the app starts, and objects 2 and 5 again by ADS.ItCheckRes.
 /// </summary>
 public partial class Initializer : MonoBehaviour {
 
