@@ -51,7 +51,7 @@ public class ADS : MonoBehaviour
         }
         else
         {
-            Initializer.unlock_object_2 = (PlayerPrefs.GetString("unlock_object_2") == "True") ? true : false;
+            Initializer.unlock_object_2 = PlayerPrefs.GetString("unlock_object_2") == "True";
         }
 
         if (PlayerPrefs.GetString("unlock_object_5") == "")
@@ -60,7 +60,7 @@ public class ADS : MonoBehaviour
         }
         else
         {
-            Initializer.unlock_object_5 = (PlayerPrefs.GetString("unlock_object_5") == "True") ? true : false;
+            Initializer.unlock_object_5 = PlayerPrefs.GetString("unlock_object_5") == "True";
         }
 
         // 0 means unset. The first run stores 1 and leaves the icons alone. On later runs with the

@@ -419,7 +419,7 @@ public class Game_buttons : MonoBehaviour
     public void Yes()
     {
         click[0].Play();
-        if ((Advertisement.IsReady()))
+        if (Advertisement.IsReady())
         {
 
             Firebase.Analytics.FirebaseAnalytics.LogEvent("btn_ADV_yes(Game_Screen)");

@@ -32,7 +32,7 @@ public partial class Localizator
 		}
 		catch(Exception ex)
 		{
-			Debug.Log(ex.StackTrace.ToString());
+			Debug.Log(ex.StackTrace);
 		}
 
 		return value;
@@ -49,7 +49,7 @@ public partial class Localizator
 		}
 		catch(Exception ex)
 		{
-			Debug.Log(ex.StackTrace.ToString());
+			Debug.Log(ex.StackTrace);
 			return null;
 		}
 	}

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using ZXing;
 using GoogleMobileAds.Api;
 using System.Runtime;
-using GoogleMobileAds.Api;
 using UnityEngine.SceneManagement;
 using Firebase.Analytics;
 using ZXing.QrCode;
@@ -289,10 +288,10 @@ public class Select_button_1 : MonoBehaviour
 
         // Items unlocked in earlier sessions start without their lock overlay.
         if (Initializer.unlock_object_2)
-            (GameObject.Find("lock_2").GetComponent<Image>()).enabled = false;
+            GameObject.Find("lock_2").GetComponent<Image>().enabled = false;
 
         if (Initializer.unlock_object_5)
-            (GameObject.Find("lock_5").GetComponent<Image>()).enabled = false;
+            GameObject.Find("lock_5").GetComponent<Image>().enabled = false;
     }
     /// <summary>
     /// Finished and Skipped both unlock the pending item, save it and close the dialog. Failed

@@ -9,7 +9,7 @@ public class option_camera : MonoBehaviour
     {
         // Scales the UI against a 1280-pixel reference height; for example a 1920-pixel-high
         // screen gives a factor of 1.5.
-        canvas.GetComponent<CanvasScaler>().scaleFactor = 1 * (Screen.height / 1280f);
+        canvas.scaleFactor = Screen.height / 1280f;
     }
 
     void Update()
