@@ -12,7 +12,7 @@ public class Game_buttons : MonoBehaviour
     public GameObject shok_pack;
     public GameObject shok_pack_2;
     public GameObject shok_pack_4_5;
-    private int  min_W;
+    private int  current_W;
     private int max_W = 1000;
     private int cnt;  
     private int numb_adv;
@@ -451,8 +451,6 @@ public class Game_buttons : MonoBehaviour
         // past 0.5 asks again.
         GameObject.Find("Slider").GetComponent<Slider>().value = 0.1f;
         Initializer.look_volume = true;
-        // While any pressed mode is active, the readout climbs 100 W per physics step until it
-        // reaches max_W. Example: in mode 2 (max 5000) it takes 50 steps to peak.
         click[0].Play();
     }
     /// <summary>
@@ -473,29 +471,31 @@ public class Game_buttons : MonoBehaviour
             ADV.SetActive(true);
             GameObject.Find("Slider").GetComponent<Slider>().value = 0.1f;
         }          
-        if (access_shok && min_W < max_W)
+        // While any pressed mode is active, the readout climbs 100 W per physics step until it
+        // reaches max_W. Example: in mode 2 (max 5000) it takes 50 steps to peak.
+        if (access_shok && current_W < max_W)
         {   
             Handheld.Vibrate();
-            min_W += 100;
-            GameObject.Find("Text_indicate").GetComponent<Text>().text = min_W.ToString() + " W";
+            current_W += 100;
+            GameObject.Find("Text_indicate").GetComponent<Text>().text = current_W.ToString() + " W";
         }
-        else if (access_shok && min_W >= max_W)
+        else if (access_shok && current_W >= max_W)
         {
             Handheld.Vibrate();
-            min_W = max_W;
+            current_W = max_W;
             GameObject.Find("Text_indicate").GetComponent<Text>().text = max_W.ToString() + " W";
         }
-        else if (!access_shok && min_W > 0)
+        else if (!access_shok && current_W > 0)
         {
             Handheld.Vibrate();
-            min_W = min_W > 250 ? min_W - 250 : 0;
-            GameObject.Find("Text_indicate").GetComponent<Text>().text = min_W.ToString() + " W";
+            current_W = current_W > 250 ? current_W - 250 : 0;
+            GameObject.Find("Text_indicate").GetComponent<Text>().text = current_W.ToString() + " W";
             GameObject.Find("BackGround_2").GetComponent<Image>().enabled = false;
         }
-        else if (!access_shok && min_W <= 0)
+        else if (!access_shok && current_W <= 0)
         {
-            min_W = 0;
-            GameObject.Find("Text_indicate").GetComponent<Text>().text = min_W.ToString()+" W";
+            current_W = 0;
+            GameObject.Find("Text_indicate").GetComponent<Text>().text = current_W.ToString()+" W";
             GameObject.Find("BackGround_2").GetComponent<Image>().enabled = false;
 
         }

@@ -27,7 +27,7 @@ public partial class Localizator : MonoBehaviour
 
     /// <summary>
     /// A flat list read in threes: key, English, Russian. Example: ["k","a","b"] gives
-    /// localizedText["k"][ENG] == "a". It must be filled before the first Awake.
+    /// localizedText["k"][EN] == "a". It must be filled before the first Awake.
     /// </summary>
     public static List<string> generalSpreadSheet;
 
